@@ -17,7 +17,7 @@
     }
 </script>
 <!DOCTYPE html>
-<html><head><title>项目更新</title></head>
+<html><head><meta charset="utf-8" /><title>项目更新</title></head>
 <body><form runat="server">
 <asp:Repeater ID="repUpdates" runat="server"><ItemTemplate>
 <uc:ProjectUpdates ID="ucUpdate" runat="server" CurProject='<%# CurProject %>' UpdateId='<%# Convert.ToInt32(Eval("UpdateID")) %>' />
