@@ -10,11 +10,7 @@ namespace QuasaLia.WAModel.Projects
         public bool IsProjectOwner;
     }
 
-    public class ProjectBack
-    {
-        public int ProjectID, UserID;
-        public string Status;
-    }
+    public class ProjectBack { }
 
     public enum BackStatus { Wait, Arrived }
 }
