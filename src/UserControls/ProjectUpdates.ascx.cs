@@ -41,6 +41,7 @@ public partial class UserControls_ProjectUpdates : System.Web.UI.UserControl
         private set
         {
             this.ViewState["UpdateInfo"] = value;
+            if (value == null) return;
             lblUpdateTime.Text = UpdateInfo.UpdateTime.ToString("yyyy年MM月dd日");
 
             imgUserPhoto.ImageUrl = UpdateInfo.UserPhoto == null || UpdateInfo.UserPhoto.ToString() == "" ? "../images/User_Default_220_220.jpg" : Utility.GetPictureUrl(UpdateInfo.UserPhoto.ToString(), "25x25");
