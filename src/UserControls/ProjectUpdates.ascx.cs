@@ -44,7 +44,7 @@ public partial class UserControls_ProjectUpdates : System.Web.UI.UserControl
             if (value == null) return;
             lblUpdateTime.Text = UpdateInfo.UpdateTime.ToString("yyyy年MM月dd日");
 
-            imgUserPhoto.ImageUrl = UpdateInfo.UserPhoto == null || UpdateInfo.UserPhoto.ToString() == "" ? "../images/User_Default_220_220.jpg" : Utility.GetPictureUrl(UpdateInfo.UserPhoto.ToString(), "25x25");
+            imgUserPhoto.ImageUrl = UpdateInfo.UserPhoto == null || UpdateInfo.UserPhoto == "" ? "../images/User_Default_220_220.jpg" : Utility.GetPictureUrl(UpdateInfo.UserPhoto, "25x25");
 
             lblUpdateSequence.Text = UpdateInfo.Sequence.ToString();
 
