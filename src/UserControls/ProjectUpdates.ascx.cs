@@ -162,7 +162,7 @@ public partial class UserControls_ProjectUpdates : System.Web.UI.UserControl
         if (update.OnlyBacker)
         {
             //检测用户是否存在有效的支持
-            if (CurrentUser != null && CurrentUser.IsAuthenticated == true)
+            if (CurrentUser != null && CurrentUser.IsAuthenticated)
             {
                 if (dalBack.GetModelList("ProjectID=" + update.ProjectId
                     + " AND UserID=" + CurrentUser.UserId
